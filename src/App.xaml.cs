@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace BVBSViewer
+{
+    public partial class App : Application
+    {
+    }
+}
