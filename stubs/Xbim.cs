@@ -26,6 +26,8 @@ namespace Xbim.Ifc
     {
         internal readonly Dictionary<int, StepEntity> ById = new Dictionary<int, StepEntity>();
         internal readonly List<StepEntity> InFileOrder = new List<StepEntity>();
+        // Object id -> ids of the property definitions that IFCRELDEFINESBYPROPERTIES relates to it.
+        internal readonly Dictionary<int, List<int>> DefinitionsByObject = new Dictionary<int, List<int>>();
         private readonly string _text;
         private int _pos;
 
@@ -50,6 +52,13 @@ namespace Xbim.Ifc
                 entity.Id = id;
                 ById[id] = entity;
                 InFileOrder.Add(entity);
+                // IFCRELDEFINESBYPROPERTIES(GlobalId, OwnerHistory, Name, Description, RelatedObjects, RelatingPropertyDefinition)
+                if (entity.Type != "IFCRELDEFINESBYPROPERTIES") continue;
+                foreach (int objectId in (List<object>)entity.Args[4])
+                {
+                    if (!DefinitionsByObject.ContainsKey(objectId)) DefinitionsByObject[objectId] = new List<int>();
+                    DefinitionsByObject[objectId].Add((int)entity.Args[5]);
+                }
             }
         }
 
@@ -182,12 +191,12 @@ namespace Xbim.Ifc2x3.StructuralElementsDomain
         /// </summary>
         public IfcPropertySingleValue GetPropertySingleValue(string pSetName, string propertyName)
         {
-            foreach (var rel in Model.InFileOrder)
+            List<int> definitionIds;
+            if (!Model.DefinitionsByObject.TryGetValue(Entity.Id, out definitionIds)) return new IfcPropertySingleValue();
+            foreach (int definitionId in definitionIds)
             {
-                // IFCRELDEFINESBYPROPERTIES(GlobalId, OwnerHistory, Name, Description, RelatedObjects, RelatingPropertyDefinition)
-                if (rel.Type != "IFCRELDEFINESBYPROPERTIES" || !((List<object>)rel.Args[4]).Contains(Entity.Id)) continue;
                 // IFCPROPERTYSET(GlobalId, OwnerHistory, Name, Description, HasProperties)
-                StepEntity set = Model.ById[(int)rel.Args[5]];
+                StepEntity set = Model.ById[definitionId];
                 if (set.Type != "IFCPROPERTYSET" || (string)set.Args[2] != pSetName) continue;
                 foreach (int propertyId in (List<object>)set.Args[4])
                 {
