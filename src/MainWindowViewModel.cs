@@ -135,9 +135,9 @@ namespace BVBSViewer
                         foreach (var rebar in ReinBar)
                         {
                             // The code is read from the "BVBS" property in the "Tekla Fabrication"
-                            // set; bars without a value are skipped.
+                            // set; bars without that set, property or value are skipped.
                             var propBVBS = rebar.GetPropertySingleValue("Tekla Fabrication", "BVBS");
-                            if (propBVBS.NominalValue == null) continue;
+                            if (propBVBS?.NominalValue == null) continue;
                             string BVBSFileContent = $"{propBVBS.NominalValue}";
 
                             var rebar2d = new BVBSRebar2D(BVBSFileContent);

@@ -186,13 +186,13 @@ namespace Xbim.Ifc2x3.StructuralElementsDomain
         internal StepEntity Entity;
 
         /// <summary>
-        /// The property of that name in the property set of that name related to this bar; a
-        /// property with no value where there is none.
+        /// The property of that name in the property set of that name related to this bar; null
+        /// where there is no such set or property.
         /// </summary>
         public IfcPropertySingleValue GetPropertySingleValue(string pSetName, string propertyName)
         {
             List<int> definitionIds;
-            if (!Model.DefinitionsByObject.TryGetValue(Entity.Id, out definitionIds)) return new IfcPropertySingleValue();
+            if (!Model.DefinitionsByObject.TryGetValue(Entity.Id, out definitionIds)) return null;
             foreach (int definitionId in definitionIds)
             {
                 // IFCPROPERTYSET(GlobalId, OwnerHistory, Name, Description, HasProperties)
@@ -207,7 +207,7 @@ namespace Xbim.Ifc2x3.StructuralElementsDomain
                     return new IfcPropertySingleValue { NominalValue = value == null ? null : (string)value.Args[0] };
                 }
             }
-            return new IfcPropertySingleValue();
+            return null;
         }
     }
 }

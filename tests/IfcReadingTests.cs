@@ -9,7 +9,7 @@ namespace BVBSViewer.Tests
     public class IfcReadingTests
     {
         // Four bars: #30 and #1 carry "BVBS" in "Tekla Fabrication" (#30's over two lines), #2 only in
-        // another set, #3 as $.
+        // another set (so it has no such property at all), #3 as $.
         const string Ifc = @"ISO-10303-21;
 HEADER;
 FILE_DESCRIPTION(('ViewDefinition [CoordinationView]'),'2;1');
@@ -51,7 +51,7 @@ END-ISO-10303-21;
                 foreach (var rebar in model.Instances.OfType<IfcReinforcingBar>())
                 {
                     var propBVBS = rebar.GetPropertySingleValue("Tekla Fabrication", "BVBS");
-                    if (propBVBS.NominalValue == null) continue;
+                    if (propBVBS?.NominalValue == null) continue;
                     codes.Add($"{propBVBS.NominalValue}");
                 }
             }
