@@ -19,7 +19,7 @@ namespace BVBSViewer
         /// </summary>
         public override void SetParameters(string inputBVBS)
         {
-            GeometryParameters = ConverToParameters(GetBlockString(inputBVBS), _rollDiameter,_rebarDiameter);
+            GeometryParameters = ConvertToParameters(GetBlockString(inputBVBS), _rollDiameter,_rebarDiameter);
         }
         public List<GeometryParameter> GeometryParameters = new List<GeometryParameter>();
 
@@ -72,7 +72,7 @@ namespace BVBSViewer
         /// Turns "l", "r" and "w" pieces into legs, radius bends and bends in their order; other
         /// keys are skipped.
         /// </summary>
-        public List<GeometryParameter> ConverToParameters(string inputGeomString, double rollDiameter, double rebarDiameter)
+        public List<GeometryParameter> ConvertToParameters(string inputGeomString, double rollDiameter, double rebarDiameter)
         {
             List<GeometryParameter> outputGeomParams = new List<GeometryParameter> ();
             List<string> geomStringSplitted = inputGeomString.Split('@').ToList();

@@ -15,7 +15,7 @@ namespace BVBSViewer
         public string planNumber { get; set; }
         public string planIndex { get; set; }
         public string positionMark { get; set; }
-        public double Lenght { get; set; }
+        public double Length { get; set; }
         public int Number { get; set; }
         public double Weight { get; set; }
         public double RebarDiameter { get; set; }
@@ -44,19 +44,19 @@ namespace BVBSViewer
             StringBuilder outputString = new StringBuilder();
 
             // Find the index of @H
-            int indexOfG = input.IndexOf("@H");
+            int indexOfH = input.IndexOf("@H");
 
-            if (indexOfG == -1)
+            if (indexOfH == -1)
             {
                 // No @H found
                 return string.Empty;
             }
 
             // Select the part starting after @H, removing the @H itself
-            string partAfterG = input.Remove(0, indexOfG + 2);
+            string partAfterH = input.Remove(0, indexOfH + 2);
 
             // Split the string at each @
-            string[] pieces = partAfterG.Split('@');
+            string[] pieces = partAfterH.Split('@');
 
             // Loop through the pieces until the next block starts
             foreach (string piece in pieces)
@@ -101,7 +101,7 @@ namespace BVBSViewer
                     case 'l':
                         // Numeric fields throw FormatException on non-numeric text, for example
                         // values with trailing spaces.
-                        Lenght = Convert.ToDouble(headerStringSplitted[i].Remove(0, 1).Replace(',', '.'), CultureInfo.InvariantCulture);
+                        Length = Convert.ToDouble(headerStringSplitted[i].Remove(0, 1).Replace(',', '.'), CultureInfo.InvariantCulture);
                         break;
                     case 'n':
                         // Count must be an integer; a decimal value such as "10,5" throws.

@@ -15,7 +15,7 @@ namespace BVBSViewer.Tests
             Assert.Equal("a", header.planIndex);
             Assert.Equal("1", header.positionMark);
             // The geometry's "l" pieces come after "@G" and must not overwrite the header length.
-            Assert.Equal(1224, header.Lenght);
+            Assert.Equal(1224, header.Length);
             Assert.Equal(10, header.Number);
             Assert.Equal(1.087, header.Weight);
             Assert.Equal(12, header.RebarDiameter);
@@ -30,7 +30,7 @@ namespace BVBSViewer.Tests
             var header = new BVBSHeader(BVBSReader.BVBS3);
 
             Assert.Null(header.ProjName);
-            Assert.Equal(0, header.Lenght);
+            Assert.Equal(0, header.Length);
             Assert.Equal(0, header.RebarDiameter);
         }
     }
