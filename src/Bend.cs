@@ -47,18 +47,10 @@ namespace BVBSViewer
 
         public override List<Point3D> TraverseTheCoord(TraversingCoord inputCoordInstance)
         {
-            List<Point3D> outputPoints = new List<Point3D>();
             // A zero angle adds no points and does not turn the direction.
             if (TypeOfBend == BendType.NONE) return new List<Point3D>();
 
-
-            var tube = inputCoordInstance.HandleRadiusBend(ExtraRadiusBend);
-            foreach (var point in tube)
-            {
-                outputPoints.Add(point);
-            }
-
-            return outputPoints;
+            return inputCoordInstance.HandleRadiusBend(ExtraRadiusBend);
         }
 
     }

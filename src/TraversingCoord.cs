@@ -45,8 +45,7 @@ namespace BVBSViewer
         /// </summary>
         public void TraverseAlongLocalX(double length)
         {
-            Vector<double> newPoint = GetOffSetPointInXDirection(length);
-            LocalOrigin = MathNet.Numerics.LinearAlgebra.CreateVector.Dense<double>(new[] { newPoint[0], newPoint[1] });
+            LocalOrigin = GetOffSetPointInXDirection(length);
         }
 
         public Vector<double> GetOffSetPointInXDirection(double length)
