@@ -88,7 +88,7 @@ namespace BVBSViewer
         {
             // Stops the grid from scrolling horizontally to a clicked cell, while still allowing
             // whole-row requests.
-            e.Handled = (e.OriginalSource is DataGridCell) ? true : false;
+            e.Handled = e.OriginalSource is DataGridCell;
         }
 
         private void MenuItem_Click(object sender, RoutedEventArgs e)

@@ -131,16 +131,13 @@ namespace BVBSViewer
                 {
                     using(var model = IfcStore.Open(FilePath))
                     {
-                        var ReinBar = model.Instances.OfType<IfcReinforcingBar>();
-                        foreach (var rebar in ReinBar)
+                        foreach (var rebar in model.Instances.OfType<IfcReinforcingBar>())
                         {
                             // The code is read from the "BVBS" property in the "Tekla Fabrication"
                             // set; bars without that set, property or value are skipped.
                             var propBVBS = rebar.GetPropertySingleValue("Tekla Fabrication", "BVBS");
                             if (propBVBS?.NominalValue == null) continue;
-                            string BVBSFileContent = $"{propBVBS.NominalValue}";
-
-                            var rebar2d = new BVBSRebar2D(BVBSFileContent);
+                            var rebar2d = new BVBSRebar2D($"{propBVBS.NominalValue}");
                             ImportedBVBSRebars.Add(rebar2d);
                         }
                     }
